@@ -1,0 +1,56 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System;
+
+namespace Communication
+{
+    public class WWW
+    {
+        /// <summary>
+        /// Used both for the outgoing connection and for the listener.
+        /// </summary>
+        private const Int32 Port = 9090;
+        /// <summary>
+        /// Connects to a fixed host and writes one ASCII message; the client and stream are not
+        /// closed here.
+        /// </summary>
+        public static void Send()
+        {
+            TcpClient client = new TcpClient();
+            client.Connect("192.168.1.72", Port);
+            NetworkStream nwStream = client.GetStream();
+
+            byte[] bytesToSend = Encoding.ASCII.GetBytes("What a cute widdle robot you have there!");
+
+            nwStream.Write(bytesToSend, 0, bytesToSend.Length);
+        }
+
+        /// <summary>
+        /// Blocks until a single client connects, reads once up to the receive buffer size, prints
+        /// what arrived, then waits for console input.
+        /// </summary>
+        public static void Listen()
+        {
+            IPAddress ipAd = IPAddress.Parse("192.168.55.101");
+
+            /* Initializes the Listener */
+            TcpListener myList = new TcpListener(ipAd, Convert.ToInt32(Port));
+
+            /* Start Listeneting at the specified port */
+            myList.Start();
+
+            TcpClient client = myList.AcceptTcpClient();
+
+            // Get a stream object for reading 
+            NetworkStream stream = client.GetStream();
+            byte[] bytes=new byte[client.ReceiveBufferSize];
+            // A single Read may return fewer bytes than were sent; only the first i bytes are
+            // decoded.
+            int i = stream.Read(bytes, 0, Convert.ToInt32(client.ReceiveBufferSize));
+
+            Console.WriteLine("Received : " + Encoding.ASCII.GetString(bytes, 0, i));
+            Console.ReadLine();
+        }
+        }
+    }

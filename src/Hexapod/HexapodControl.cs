@@ -1,0 +1,12 @@
+namespace Hexapod
+{
+	/// <summary>
+	/// Has no members beyond an empty constructor.
+	/// </summary>
+	class HexapodControl
+	{
+		public HexapodControl()
+		{
+		}
+	}
+}
