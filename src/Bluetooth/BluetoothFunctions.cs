@@ -205,6 +205,44 @@ namespace Bluetooth
                 return true;
             }
         }
+        /// <summary>
+        /// Sends both motor speeds, centred on 127, as the motor controller's four bytes; a failed
+        /// write is ignored.
+        /// </summary>
+        public static void MotorMove(byte left, byte right)
+        {
+            byte[] Outputbuffer = TankBot.MotorControls.GeneratePWMStruct(left, right);
+            try
+            {
+                BTLink.Write(Outputbuffer, 0, Outputbuffer.Length);
+            }
+            catch
+            { }
+        }
+
+        /// <summary>
+        /// Sends three joint values (0 to 255) to one leg's channels, numbered as in
+        /// ServoValuestoByteArray, each as the 3-byte command 0xFF, channel, value; a failed write
+        /// is ignored.
+        /// </summary>
+        public static void Writetoservo(int[] Jointvalues, int leg)
+        {
+            byte[] servonumber = { 19, 16, 13, 10, 7, 4 };
+            byte[] Outputbuffer = new byte[9];
+            for (int i = 0; i < 3; i++)
+            {
+                Outputbuffer[i * 3] = 0xFF;
+                Outputbuffer[i * 3 + 1] = Convert.ToByte(servonumber[leg] - i);
+                Outputbuffer[i * 3 + 2] = Convert.ToByte(Jointvalues[i]);
+            }
+            try
+            {
+                BTLink.Write(Outputbuffer, 0, Outputbuffer.Length);
+            }
+            catch
+            { }
+        }
+
         public static bool OpenBTLink()
         {
             try

@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System;
+using System.Configuration;
 
 namespace Communication
 {
@@ -12,13 +13,13 @@ namespace Communication
         /// </summary>
         private const Int32 Port = 9090;
         /// <summary>
-        /// Connects to a fixed host and writes one ASCII message; the client and stream are not
-        /// closed here.
+        /// Connects to the host in the settings and writes one ASCII message; the client and stream
+        /// are not closed here.
         /// </summary>
         public static void Send()
         {
             TcpClient client = new TcpClient();
-            client.Connect("192.168.1.72", Port);
+            client.Connect(ConfigurationManager.AppSettings["BaseStationHost"], Port);
             NetworkStream nwStream = client.GetStream();
 
             byte[] bytesToSend = Encoding.ASCII.GetBytes("What a cute widdle robot you have there!");
@@ -32,7 +33,7 @@ namespace Communication
         /// </summary>
         public static void Listen()
         {
-            IPAddress ipAd = IPAddress.Parse("192.168.55.101");
+            IPAddress ipAd = IPAddress.Parse(ConfigurationManager.AppSettings["ListenAddress"]);
 
             /* Initializes the Listener */
             TcpListener myList = new TcpListener(ipAd, Convert.ToInt32(Port));

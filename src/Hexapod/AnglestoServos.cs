@@ -10,8 +10,9 @@ namespace Hexapod
 		public static int[] ConverttoServoinput(double[] Jointangles, int leg)
 		{
 
-            int[] ServoatCentre = LegParameters.GetServoValueAtLimbCentre(leg);
-            int[] directions = LegParameters.GetServoDirections(leg);
+            LegServoValues Centre = LegParameters.GetServoValueAtLimbCentre(leg);
+            int[] ServoatCentre = { Centre.Coxa, Centre.Femur, Centre.Tibia };
+            int[] directions = LegParameters.GetServoDirections(leg).ToInt();
             Jointangles[1] = Jointangles[1] - 180;
             Jointangles[2] = Jointangles[2] - 90;   //Value comes out at 0-180, convert to +/- 90
             ServoatCentre[0] *= 4 ; // 1000uS -> 4000

@@ -85,6 +85,8 @@ namespace Hexapod
             head.Angles.Tilt = this.BodyRotation.X;
             tail.Angles.Pan = this.BodyRotation.Z * 2 / 3;
             tail.Angles.Tilt = this.BodyRotation.X;
+            head.Update();
+            tail.Update();
 
             if (speed == 0 && gaitrotation == 0)
             {

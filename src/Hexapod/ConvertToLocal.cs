@@ -17,7 +17,7 @@ namespace Hexapod
 
         public static double[] CorrectforOffsets(double[] Coordinates, int leg)
         {
-            int[] Offsets = LegParameters.GetLegOffset(leg);
+            int[] Offsets = LegParameters.GetLegOffset(leg).ToInt();
 
             int offsetX = Offsets[0];
             int offsetY = Offsets[1];
@@ -38,7 +38,7 @@ namespace Hexapod
         /// </summary>
         public static double[] CorrectforOrientation(double[] Coordinates, int leg)
         {
-            int[] Orientation = LegParameters.GetLegOrientation(leg);
+            int[] Orientation = LegParameters.GetLegOrientation(leg).ToInt();
 
             int orientX = Orientation[0];
             int orientY = Orientation[1]; ;

@@ -21,7 +21,7 @@ namespace Hexapod
 
         public static DoubleVector EndGait(int localt, GaitType gait, int direction, int stepsincycle, int steplength, int stepheight, int leg)
         {
-            DoubleVector GaitVH = GaitVH(localt, leg, stepsincycle, stepheight, steplength, gait);
+            DoubleVector GaitVH = Gait.GaitVH(localt, leg, stepsincycle, stepheight, steplength, gait);
             DoubleVector GaitC = GaitXYZ(GaitVH, direction);
             return GaitC;
         }

@@ -21,8 +21,9 @@ namespace Hexapod
             CGdist = cgdist;
             Mass = mass;
             DoubleVector doubleVector = new DoubleVector(0, -CGdist, 0);
-            // Angles is a value read before any assignment here, so the rotation uses its default
-            // tilt and pan; the rotated vector is not stored.
+            Angles = new HeadorTailServoAngles(0, 0, 0, type);
+            // Angles starts at zero tilt and pan, so this rotation leaves the vector as it is; the
+            // rotated vector is not stored.
             IntVector intvector = new IntVector(Convert.ToInt16(Angles.Tilt), 0, Convert.ToInt16(Angles.Pan));
             doubleVector = doubleVector.Rotate(intvector);
 

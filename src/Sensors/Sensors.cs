@@ -9,7 +9,7 @@ namespace Sensors
 
         public static bool GetProximity()
         {
-            int ApiResult = ProximitySensor.GetProximity(ref _proximity);
+            int ApiResult = (int)ProximitySensor.GetProximity(ref _proximity);
             if (ApiResult == 0)
             {
                 return _proximity.ObjectDetected;
@@ -35,7 +35,7 @@ namespace Sensors
         /// </summary>
         public static MyOrientation.Vector GetOrientation()
         {
-            int ApiResult = MyOrientation.GetPosition(ref OrientationVector);
+            int ApiResult = (int)MyOrientation.GetPosition(ref OrientationVector);
 
             if (ApiResult == 0)
             {

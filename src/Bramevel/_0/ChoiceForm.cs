@@ -11,14 +11,18 @@ namespace Bramevel._0
         }
 
         /// <summary>
-        /// Zero servos button; the handler does nothing.
+        /// Zero servos button: opens the manual servo screen; each click makes a new form.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
+            Form HexapodConfig = new HexapodConfig();
+            HexapodConfig.Show();
         }
 
         private void RoverButton_Click(object sender, EventArgs e)
         {
+            Form RoverForm = new RoverForm();
+            RoverForm.Show();
         }
 
         /// <summary>

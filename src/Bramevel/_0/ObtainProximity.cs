@@ -9,7 +9,7 @@ namespace Bramevel._0
         public static bool GetProximity()
         {
             // A zero result means the reading is valid.
-            int ApiResult = ProximitySensor.GetProximity(ref _proximity);
+            int ApiResult = (int)ProximitySensor.GetProximity(ref _proximity);
             if (ApiResult == 0)
             {
                 return _proximity.ObjectDetected;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using SamsungMobileSdk;
 using TankBot;
-using SamsungMobileSdk.TiltSensor;
 using Bluetooth;
 
 namespace Bramevel._0
