@@ -36,7 +36,7 @@ namespace Sensors
             minreading = newreadings.Min();
             // From here on both fields refer to the same array.
             readings = newreadings;
-            // Mean of the middle five; with 10,10,10,10,10,100,0 the result is (140-100-0)/5 = 8.
+            // Mean of the middle five; with 10,10,10,10,10,100,0 the result is (150-100-0)/5 = 10.
             range = (int)((newreadings.Sum() - maxreading - minreading) / (newreadings.Length-2));
 
         }
