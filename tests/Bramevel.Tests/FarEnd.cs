@@ -30,8 +30,9 @@ namespace Bramevel.Tests
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             File.Delete("COM6");
             File.Delete("far");
-            Process socat = Process.Start("socat", "pty,raw,echo=0,link=COM6 pty,raw,echo=0,link=far");
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => socat.Kill();
+            // A shell ends socat once this process has gone.
+            Process.Start("sh", "-c \"socat pty,raw,echo=0,link=COM6 pty,raw,echo=0,link=far & while kill -0 "
+                + Process.GetCurrentProcess().Id + " 2>/dev/null; do sleep 1; done; kill $!\"");
             while (!File.Exists("COM6") || !File.Exists("far")) Thread.Sleep(50);
             far = new SerialPort("far");
             far.Open();

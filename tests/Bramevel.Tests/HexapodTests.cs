@@ -75,7 +75,7 @@ namespace Bramevel.Tests
             Body robot = FarEnd.Field<Body>(screen, "theRobot");
             List<State> states = new List<State>();
             List<int> roamingspeeds = new List<int>();
-            // The range filter starts empty, so the robot first looks around; both sides are clear,
+            // The range filter starts at zero, so the robot first looks around; both sides are clear,
             // and a tie turns right. Then it walks, 10 faster a tick up to 60.
             for (int i = 0; i < 60 && robot.speed < 60; i++)
             {
