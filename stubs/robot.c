@@ -2,7 +2,8 @@
    PORT". It prints one readable line for each command it decodes (servo controller: 0xAA, 0x84,
    0x87, 0x90, 0x93 and the 3-byte 0xFF; motor controller: 0x88, 0x8A, 0x8C, 0x8E), answers 0x90
    with "range" from world.txt (two bytes, low first) and 0x93 with 0, and in rover mode sends the
-   sonar's "R" + "sonar" inches + carriage return about ten times a second. */
+   sonar's "R" + "sonar" inches + carriage return about ten times a second, from the program's first
+   byte on (a Bluetooth link carries nothing before the phone connects to it). */
 #include <fcntl.h>
 #include <stdio.h>
 #include <string.h>
@@ -14,6 +15,7 @@
 
 static int port;
 static int rover;
+static int connected;
 static double next_sonar;
 
 static double now(void)
@@ -23,7 +25,8 @@ static double now(void)
     return time.tv_sec + time.tv_nsec / 1e9;
 }
 
-/* Waits for the next byte from the link, sending the sonar's frames meanwhile in rover mode. */
+/* Waits for the next byte from the link, sending the sonar's frames meanwhile in rover mode once
+   the program has sent its first byte. */
 static int next_byte(void)
 {
     unsigned char byte;
@@ -31,7 +34,7 @@ static int next_byte(void)
     {
         struct timeval wait = { 0, 100000 };
         fd_set ready;
-        if (rover && now() >= next_sonar)
+        if (rover && connected && now() >= next_sonar)
         {
             char frame[16];
             int inches = 0;
@@ -46,6 +49,7 @@ static int next_byte(void)
         {
             if (read(port, &byte, 1) != 1)
                 return -1;
+            connected = 1;
             return byte;
         }
     }
