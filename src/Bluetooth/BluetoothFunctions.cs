@@ -128,7 +128,7 @@ namespace Bluetooth
             // Lines are split on "\rR", so a frame from the sensor begins with 'R' and ends with
             // carriage return.
             BTLink.NewLine = "\rR";
-            String value = "0";
+            String value = "";
             if (BTLink.IsOpen)
             {
                 try
@@ -143,13 +143,12 @@ namespace Bluetooth
 
             try
             {
-                // Convert.ToInt16 rounds 25.4 to 25, so each inch counts as 25 mm.
-                int millimetresperinch = Convert.ToInt16(25.4);
-                returnvalue = Convert.ToInt16(value) * millimetresperinch;
+                double millimetresperinch = 25.4;
+                returnvalue = Convert.ToInt32(Convert.ToInt16(value) * millimetresperinch);
             }
             catch (Exception)
             {
-                // 255 is returned whenever the text does not parse.
+                // 255 is returned whenever the text does not parse, or no frame was read.
                 returnvalue = 255;
             }
             return returnvalue;
@@ -166,7 +165,8 @@ namespace Bluetooth
             {
                 BTLink.Write(txbuffer, 0, 2);
                 rxbuffer = new byte[2];
-                BTLink.Read(rxbuffer, 0, 2);
+                // The reply may arrive in two parts, so reading goes on until both bytes are in.
+                for (int received = 0; received < 2; ) { received += BTLink.Read(rxbuffer, received, 2 - received); }
                 // The raw value is scaled to volts at 5/1024 each, so a raw value of 512 gives
                 // 2.5.
                 value = ((rxbuffer[0] + (rxbuffer[1] << 8)));

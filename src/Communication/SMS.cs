@@ -9,11 +9,13 @@ namespace Communication
     class SMS
     {
         private static SamsungMobileSdk.MyOrientation.Vector vector = new SamsungMobileSdk.MyOrientation.Vector();
+        private static MessageInterceptor _smsInterceptor;
+        private static MessageInterceptor _smsInterceptor1;
         public static void registerforsms()
         {
             // Matching messages are deleted from the inbox after notification. The interceptor is
-            // only held in a local, so it stays alive only as long as the runtime keeps it.
-            MessageInterceptor _smsInterceptor = new MessageInterceptor(InterceptionAction.NotifyAndDelete);
+            // held in a static field, so it is not collected and stays registered.
+            _smsInterceptor = new MessageInterceptor(InterceptionAction.NotifyAndDelete);
             // Any message whose body contains the text triggers a reply with the status report.
             _smsInterceptor.MessageCondition = new MessageCondition(MessageProperty.Body, MessagePropertyComparisonType.Contains, "Status?");
             _smsInterceptor.MessageReceived += new MessageInterceptorEventHandler(_smsInterceptor_MessageReceived);
@@ -50,7 +52,7 @@ namespace Communication
         {
             // Notify only, so these messages stay in the inbox; only the one sender number is
             // matched.
-            MessageInterceptor _smsInterceptor1 = new MessageInterceptor(InterceptionAction.Notify);
+            _smsInterceptor1 = new MessageInterceptor(InterceptionAction.Notify);
             _smsInterceptor1.MessageCondition = new MessageCondition(MessageProperty.Sender, "07700900123");
             _smsInterceptor1.MessageReceived += new MessageInterceptorEventHandler(_smsInterceptor1_MessageReceived);
         }

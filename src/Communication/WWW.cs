@@ -13,8 +13,8 @@ namespace Communication
         /// </summary>
         private const Int32 Port = 9090;
         /// <summary>
-        /// Connects to the host in the settings and writes one ASCII message; the client and stream
-        /// are not closed here.
+        /// Connects to the host in the settings, writes one ASCII message and closes the client with
+        /// its stream.
         /// </summary>
         public static void Send()
         {
@@ -25,11 +25,12 @@ namespace Communication
             byte[] bytesToSend = Encoding.ASCII.GetBytes("What a cute widdle robot you have there!");
 
             nwStream.Write(bytesToSend, 0, bytesToSend.Length);
+            client.Close();
         }
 
         /// <summary>
         /// Blocks until a single client connects, reads once up to the receive buffer size, prints
-        /// what arrived, then waits for console input.
+        /// what arrived, waits for console input, then closes the client and the listener.
         /// </summary>
         public static void Listen()
         {
@@ -52,6 +53,8 @@ namespace Communication
 
             Console.WriteLine("Received : " + Encoding.ASCII.GetString(bytes, 0, i));
             Console.ReadLine();
+            client.Close();
+            myList.Stop();
         }
         }
     }

@@ -91,7 +91,7 @@ namespace Hexapod
             {
                 case GaitType.Tripod:
                     // Six-step tripod profile from -0.5 to +0.5 of step length and back.
-                    double[] legTripodgaitH = new double[6] { -0.5, -0.1, 0.4, 0.5, 0.33, -0.33 };
+                    double[] legTripodgaitH = new double[6] { -0.5, -0.1, 0.4, 0.5, 0.167, -0.167 };
                     GaitH = Convert.ToInt16(legTripodgaitH[localt] * steplength);
                     return GaitH;
                  case GaitType.TwoLegRipple:

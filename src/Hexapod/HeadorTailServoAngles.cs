@@ -29,14 +29,13 @@ namespace Hexapod
             {
                 case "Head":
                     Servovalues = LegParameters.GetHeadServoValuesAtCentre();
-                    // Every sign is zero, so the angles have no effect and the output is always
-                    // four times the centre value.
-                    orientation = new IntVector(0, 0, 0);
+                    // Pan, tilt and aux each turn with a sign of 1.
+                    orientation = new IntVector(1, 1, 1);
                     break;
 
                 case "Tail":
                     Servovalues = LegParameters.GetTailServoValuesAtCentre();
-                    orientation = new IntVector(0, 0, 0);
+                    orientation = new IntVector(1, 1, 1);
                     break;
             }
 

@@ -152,6 +152,7 @@ namespace TankBot
             range = Sensors.Sensors.GetRange();
             if (range > 300) {
                 GoForward();
+                clearahead = true;
                 Debug.WriteLine("No object detected");
             }
             else

@@ -94,12 +94,13 @@ namespace Microsoft.WindowsMobile.PocketOutlook.MessageInterception
     public delegate void MessageInterceptorEventHandler(object sender, MessageInterceptorEventArgs e);
 
     /// <summary>
-    /// Every interceptor stays registered; inbox/ is looked at about twice a second and each new
-    /// message is handed once to every interceptor whose condition it matches.
+    /// An interceptor stays registered while the program holds it, as on the phone, where one that
+    /// is collected is gone; inbox/ is looked at about twice a second and each new message is
+    /// handed once to every live interceptor whose condition it matches.
     /// </summary>
     public class MessageInterceptor
     {
-        static readonly List<MessageInterceptor> registered = new List<MessageInterceptor>();
+        static readonly List<WeakReference> registered = new List<WeakReference>();
         static readonly HashSet<string> handed = new HashSet<string>();
         static Timer inboxTimer;
 
@@ -112,7 +113,7 @@ namespace Microsoft.WindowsMobile.PocketOutlook.MessageInterception
             InterceptionAction = action;
             lock (registered)
             {
-                registered.Add(this);
+                registered.Add(new WeakReference(this));
                 if (inboxTimer == null) inboxTimer = new Timer(state => LookAtInbox(), null, 0, 500);
             }
         }
@@ -129,7 +130,8 @@ namespace Microsoft.WindowsMobile.PocketOutlook.MessageInterception
                     SmsMessage message = new SmsMessage("", string.Join(Environment.NewLine, lines.Skip(1)));
                     message.From = new Recipient(lines[0].Trim());
                     bool delete = false;
-                    foreach (MessageInterceptor interceptor in registered.Where(i => i.MessageCondition != null && i.MessageCondition.Matches(message)))
+                    foreach (MessageInterceptor interceptor in registered.Select(r => r.Target as MessageInterceptor)
+                        .Where(i => i != null && i.MessageCondition != null && i.MessageCondition.Matches(message)))
                     {
                         delete |= interceptor.InterceptionAction == InterceptionAction.NotifyAndDelete;
                         if (interceptor.MessageReceived != null)

@@ -21,6 +21,8 @@ namespace Bramevel.Tests
     static class FarEnd
     {
         public static volatile int Range = 200;
+        /// <summary>Answers 0x90 a byte at a time, as a slow link may deliver it.</summary>
+        public static volatile bool SplitReply;
         static readonly SerialPort far;
         static readonly List<byte[]> frames = new List<byte[]>();
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
@@ -49,7 +51,12 @@ namespace Bramevel.Tests
                 byte[] frame = new byte[length];
                 frame[0] = (byte)command;
                 for (int i = 1; i < length; i++) frame[i] = (byte)far.ReadByte();
-                if (command == 0x90) far.Write(new byte[] { (byte)(Range & 0xFF), (byte)(Range >> 8) }, 0, 2);
+                if (command == 0x90)
+                {
+                    far.Write(new byte[] { (byte)(Range & 0xFF) }, 0, 1);
+                    if (SplitReply) Thread.Sleep(50);
+                    far.Write(new byte[] { (byte)(Range >> 8) }, 0, 1);
+                }
                 if (command == 0x93) far.Write(new byte[] { 0 }, 0, 1);
                 lock (frames) frames.Add(frame);
             }
@@ -74,6 +81,7 @@ namespace Bramevel.Tests
             far.DiscardInBuffer();
             lock (frames) frames.Clear();
             Range = 200;
+            SplitReply = false;
         }
 
         /// <summary>Waits for the next count commands and hands them out.</summary>

@@ -41,6 +41,9 @@ namespace Bramevel.Tests
                 Assert.Equal(new byte[] { 0x84, Channels[i] }, tick[22 + i].Take(2));
             }
             Assert.Equal(new byte[] { 0x90, 1 }, tick[44]);
+            // Head and tail (channels 21, 20, 22, 23) pan by two thirds of the boxes' yaw of 2 and
+            // tilt by their pitch of -2, 50.49 a degree from centres 1430, 1570, 1500 and 1500 times 4.
+            Assert.Equal(new[] { 5770, 6179, 6050, 5899 }, tick.Skip(40).Take(4).Select(f => f[2] + (f[3] << 7)));
             // Gait None: the legs stand still.
             Assert.Equal(LegTargets(tick), LegTargets(Tick(screen)));
 
@@ -118,10 +121,11 @@ namespace Bramevel.Tests
             Assert.Equal(new byte[] { 0xFF, 13, 128, 0xFF, 12, 128, 0xFF, 11, 128 }, FarEnd.TakeAll());
             FarEnd.Field<NumericUpDown>(screen, "numericUpDown1").Value = 100;
             Assert.Equal(new byte[] { 0xFF, 13, 100, 0xFF, 12, 128, 0xFF, 11, 128 }, FarEnd.TakeAll());
-            // Choosing a leg re-centres the joint that was away from 128, which writes once more.
+            FarEnd.Field<NumericUpDown>(screen, "numericUpDown2").Value = 150;
+            FarEnd.TakeAll();
+            // Choosing a leg re-centres its joints and writes them once, with none of leg 2's values.
             FarEnd.Field<NumericUpDown>(screen, "numericUpDown4").Value = 3;
-            byte[] leg3 = { 0xFF, 10, 128, 0xFF, 9, 128, 0xFF, 8, 128 };
-            Assert.Equal(leg3.Concat(leg3), FarEnd.TakeAll());
+            Assert.Equal(new byte[] { 0xFF, 10, 128, 0xFF, 9, 128, 0xFF, 8, 128 }, FarEnd.TakeAll());
 
             FarEnd.Field<TrackBar>(screen, "trackBar1").Value = 10;
             Assert.Equal("10", FarEnd.Field<Label>(screen, "label1").Text);
@@ -155,6 +159,8 @@ namespace Bramevel.Tests
                 lifted.Add(string.Concat(Enumerable.Range(0, 6).Where(leg => robot.legs[leg].raised)));
             }
             Assert.Equal(new[] { "", "034", "034", "", "125", "125" }, lifted);
+            // While down, a foot moves back by an even third of the step each time.
+            Assert.Equal(new[] { 30.0, 10, -10, -30 }, new[] { 3, 4, 5, 0 }.Select(t => Gait.EndGait(t, GaitType.Tripod, 0, 6, 60, 20, 0).Y));
         }
 
         [Fact]
@@ -179,6 +185,12 @@ namespace Bramevel.Tests
             // The next reading pushes out the oldest, 0.
             rangefinder.Update();
             Assert.Equal((220 - 100 - 10) / 5, rangefinder.range);
+            // A reply that arrives a byte at a time is read whole, and the next one is not shifted.
+            FarEnd.SplitReply = true;
+            FarEnd.Range = 300;
+            Assert.Equal(300 * 5 / 1024.0, BluetoothFunctions.GetMaestroInput(1));
+            FarEnd.Range = 40;
+            Assert.Equal(40 * 5 / 1024.0, BluetoothFunctions.GetMaestroInput(1));
         }
 
         [Fact]

@@ -31,9 +31,14 @@ namespace Bramevel.Tests
             Assert.False(FarEnd.LinkOpen);
         }
 
-        /// <summary>Drops a text into inbox/ and gives what is printed until the reply shows.</summary>
+        /// <summary>
+        /// After a garbage collection, drops a text into inbox/ and gives what is printed until the
+        /// reply shows.
+        /// </summary>
         static string Receive(string file, string text, string reply)
         {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             TextWriter output = Console.Out;
             StringWriter printed = new StringWriter();
             Console.SetOut(TextWriter.Synchronized(printed));
@@ -176,7 +181,7 @@ namespace Bramevel.Tests
             FarEnd.TakeAll();
             FarEnd.Send("R12x\rR040\rR");
             Assert.Equal(255, BluetoothFunctions.GetRange());
-            Assert.Equal(1000, BluetoothFunctions.GetRange());
+            Assert.Equal(1016, BluetoothFunctions.GetRange());
         }
     }
 }

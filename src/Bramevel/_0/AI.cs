@@ -219,9 +219,10 @@ namespace Bramevel._0
             // above 155 would make it negative.
             int interval = 310 - theRobot.speed * 2;
             label1.Text = rangefinder.range.ToString();
-            // This creates a new Graphics object on every tick.
+            // This creates a new Graphics object on every tick and disposes it after drawing.
             g = pictureBox1.CreateGraphics();
             g.DrawEllipse(redpen, 50, 50, 10, 10);
+            g.Dispose();
             theRobot.Update(interval);
             rangefinder.Update();
             watch.Stop();

@@ -168,6 +168,11 @@ namespace Bramevel._0
 		}
 		#endregion
 
+		/// <summary>
+		/// Set while choosing a leg re-centres the joint boxes.
+		/// </summary>
+		private bool resetting;
+
 		public HexapodConfig()
 		{
 			//
@@ -190,6 +195,7 @@ namespace Bramevel._0
 		/// </summary>
 		private void UpDate()
 		{
+			if (resetting) { return; }
 			int[] Jointvalues ={Convert.ToInt32(numericUpDown1.Value),
 								   Convert.ToInt32(numericUpDown2.Value),
 								   Convert.ToInt32(numericUpDown3.Value)};
@@ -230,11 +236,13 @@ namespace Bramevel._0
 
 		private void numericUpDown4_ValueChanged(object sender, System.EventArgs e)
 		{
-            // Each reset to 128 fires its own ValueChanged and UpDate if the value changed, so up
-            // to three writes precede this one.
+            // Each reset to 128 fires its own ValueChanged; resetting keeps those from writing the
+            // previous leg's values to this leg, so only the write below is sent.
+            resetting = true;
             numericUpDown1.Value = 128;
             numericUpDown2.Value = 128;
             numericUpDown3.Value = 128;
+            resetting = false;
 			UpDate();
 		}
 		
