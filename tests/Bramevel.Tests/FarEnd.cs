@@ -32,6 +32,8 @@ namespace Bramevel.Tests
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             File.Delete("COM6");
             File.Delete("far");
+            // Texts left in inbox/ by an earlier run would be handed out before the tests drop theirs.
+            if (Directory.Exists("inbox")) Directory.Delete("inbox", true);
             // A shell ends socat once this process has gone.
             Process.Start("sh", "-c \"socat pty,raw,echo=0,link=COM6 pty,raw,echo=0,link=far & while kill -0 "
                 + Process.GetCurrentProcess().Id + " 2>/dev/null; do sleep 1; done; kill $!\"");
