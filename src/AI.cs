@@ -50,8 +50,8 @@ namespace Bramevel._0
 
 
         /// <summary>
-        /// Runs one step of the roaming state machine. theRobot.u counts the head-swing steps left,
-        /// and each step moves BodyRotation.Z by 16.
+        /// Runs one step of the roaming state machine. theRobot.headswingsteps counts the head-swing
+        /// steps left, and each step moves BodyRotation.Z by 16.
         /// </summary>
         private void Roam()
         {
@@ -67,7 +67,7 @@ namespace Bramevel._0
                     // is above speed 10, it just brakes toward 0.
                     if (rangefinder.range < Dangerdistance && theRobot.speed < 10)
                     {
-                        theRobot.u = 2;
+                        theRobot.headswingsteps = 2;
                         theRobot.currentstate = State.lookingleft;
                     }
                     else
@@ -83,10 +83,10 @@ namespace Bramevel._0
                     break;
                 case State.lookingleft:
                     theRobot.headcentered = false;
-                    if (theRobot.u > 0)
+                    if (theRobot.headswingsteps > 0)
                     {
                         theRobot.BodyRotation.Z = theRobot.BodyRotation.Z + 16;
-                        theRobot.u -= 1;
+                        theRobot.headswingsteps -= 1;
                     }
                     else
                     {
@@ -99,16 +99,16 @@ namespace Bramevel._0
                         theRobot.rangeleft = rangefinder.range;
                         // Four steps of -16 swing from +32, through center, to -32, which is the
                         // right-hand look.
-                        theRobot.u = 4;
+                        theRobot.headswingsteps = 4;
                         theRobot.currentstate = State.lookingright;
                     }
                     break;
                 case State.lookingright:
                     theRobot.headcentered = false;
-                    if (theRobot.u > 0)
+                    if (theRobot.headswingsteps > 0)
                     {
                         theRobot.BodyRotation.Z = theRobot.BodyRotation.Z - 16;
-                        theRobot.u -= 1;
+                        theRobot.headswingsteps -= 1;
                     }
                     else
                     {
@@ -128,17 +128,17 @@ namespace Bramevel._0
                         {
                             // Four steps of +16 bring the head from -32 back to +32 to face the
                             // left side.
-                            theRobot.u = 4;
+                            theRobot.headswingsteps = 4;
                             theRobot.currentstate = State.lookinglefttoturn;
                         }
                     }
                     break;
                 case State.lookinglefttoturn:
                     theRobot.headcentered = false;
-                    if (theRobot.u > 0)
+                    if (theRobot.headswingsteps > 0)
                     {
                         theRobot.BodyRotation.Z = theRobot.BodyRotation.Z + 16;
-                        theRobot.u -= 1;
+                        theRobot.headswingsteps -= 1;
                     }
                     else
                     {
@@ -150,10 +150,10 @@ namespace Bramevel._0
                     // paused. Then the turn resumes with headcentered set, so the next clear
                     // reading ends the turn.
                     theRobot.gaitrotationtarget = 0;
-                    if (theRobot.u > 0)
+                    if (theRobot.headswingsteps > 0)
                     {
                         theRobot.BodyRotation.Z = theRobot.BodyRotation.Z - 16;
-                        theRobot.u -= 1;
+                        theRobot.headswingsteps -= 1;
                     }
                     else
                     {
@@ -164,10 +164,10 @@ namespace Bramevel._0
 
                 case State.lookingrighttocenter:
                     theRobot.gaitrotationtarget = 0;
-                    if (theRobot.u > 0)
+                    if (theRobot.headswingsteps > 0)
                     {
                         theRobot.BodyRotation.Z = theRobot.BodyRotation.Z + 16;
-                        theRobot.u -= 1;
+                        theRobot.headswingsteps -= 1;
                     }
                     else
                     {
@@ -189,7 +189,7 @@ namespace Bramevel._0
                     else
                         if (rangefinder.range > Safedistance && theRobot.headcentered == false)
                         {
-                            theRobot.u = 2;
+                            theRobot.headswingsteps = 2;
                             theRobot.currentstate = State.lookinglefttocenter;
                         }
                     break;
@@ -204,7 +204,7 @@ namespace Bramevel._0
                     else
                         if (rangefinder.range > Safedistance && theRobot.headcentered == false)
                         {
-                            theRobot.u = 2;
+                            theRobot.headswingsteps = 2;
                             theRobot.currentstate = State.lookingrighttocenter;
                         }
                     break;

@@ -162,7 +162,7 @@ namespace Bramevel._0
 			this.Menu = this.mainMenu1;
 			this.Name = "HexapodConfig";
 			this.Text = "Hexapod Configuration";
-			this.Load += new System.EventHandler(this.ManualServo_Load);
+			this.Load += new System.EventHandler(this.HexapodConfig_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -208,7 +208,7 @@ namespace Bramevel._0
 			this.Close();
 		}
 
-		private void ManualServo_Load(object sender, System.EventArgs e)
+		private void HexapodConfig_Load(object sender, System.EventArgs e)
 		{
 			Bluetooth.BluetoothFunctions.OpenBTLink();
 		}

@@ -63,7 +63,7 @@ namespace Bramevel._0
 			// menuBack
 			// 
 			this.menuBack.Text = "Back";
-			this.menuBack.Click += new System.EventHandler(this.menuExit_Click);
+			this.menuBack.Click += new System.EventHandler(this.menuBack_Click);
 			// 
 			// menuConnect
 			// 
@@ -116,7 +116,7 @@ namespace Bramevel._0
 			this.Menu = this.mainMenu1;
 			this.Name = "RoverForm";
 			this.Text = "Rover";
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.RoverForm_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -138,7 +138,7 @@ namespace Bramevel._0
 		/// <summary>
 		/// Back also closes the Bluetooth link, not just the form.
 		/// </summary>
-		private void menuExit_Click(object sender, System.EventArgs e)
+		private void menuBack_Click(object sender, System.EventArgs e)
 		{
 			BluetoothFunctions.Close();
 			this.Close();
@@ -219,7 +219,7 @@ namespace Bramevel._0
 			Mode.Tilt2Drive = Tilt2Drive.Checked;
 		}
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void RoverForm_Load(object sender, System.EventArgs e)
 		{
 			// SMS registration runs once when the form loads, before the ready announcement.
 			Communication.SMS.registerforsms();

@@ -287,12 +287,12 @@ namespace Bluetooth
             byte servo2 = Convert.ToByte(servonumber[leg] - 2);
 
             // Splits the value into low 7 bits and the rest; 6000 gives 112 and 46.
-            int leasttwoI = ServoValues.Coxa % 128;
-            int remainingnintwoI = ServoValues.Coxa >> 7;
-            int leasttwoII = ServoValues.Femur % 128;
-            int remainingnintwoII = ServoValues.Femur >> 7;
-            int leasttwoIII = ServoValues.Tibia % 128;
-            int remainingnintwoIII = ServoValues.Tibia >> 7;
+            int leastsignificant7BitsI = ServoValues.Coxa % 128;
+            int remaining9BitsI = ServoValues.Coxa >> 7;
+            int leastsignificant7BitsII = ServoValues.Femur % 128;
+            int remaining9BitsII = ServoValues.Femur >> 7;
+            int leastsignificant7BitsIII = ServoValues.Tibia % 128;
+            int remaining9BitsIII = ServoValues.Tibia >> 7;
 
             Byte leastI = 0;
             Byte leastII = 0;
@@ -306,12 +306,12 @@ namespace Bluetooth
             // negative value or a value of 32768 or more escapes this catch.
             try
             {
-                leastI = Convert.ToByte(leasttwoI);
-                leastII = Convert.ToByte(leasttwoII);
-                leastIII = Convert.ToByte(leasttwoIII);
-                remI = Convert.ToByte(remainingnintwoI);
-                remII = Convert.ToByte(remainingnintwoII);
-                remIII = Convert.ToByte(remainingnintwoIII);
+                leastI = Convert.ToByte(leastsignificant7BitsI);
+                leastII = Convert.ToByte(leastsignificant7BitsII);
+                leastIII = Convert.ToByte(leastsignificant7BitsIII);
+                remI = Convert.ToByte(remaining9BitsI);
+                remII = Convert.ToByte(remaining9BitsII);
+                remIII = Convert.ToByte(remaining9BitsIII);
 
             }
             catch (InvalidOperationException)
@@ -430,8 +430,8 @@ namespace Bluetooth
         /// </summary>
         public static void Writetoheadservos(HeadorTailServoValues ServoValues)
         {
-            byte head = 21;
-            byte tail = 20;
+            byte panchannel = 21;
+            byte tiltchannel = 20;
             int panleastsignificant7Bits = ServoValues.Pan % 128; 
             int panremaining9Bits = ServoValues.Pan >> 7; 
             int tiltleastsignificant7Bits = ServoValues.Tilt % 128; 
@@ -453,7 +453,7 @@ namespace Bluetooth
             catch (InvalidOperationException)
             { }
 
-            byte[] Outputbuffer = {132,head,panleastI,panremainingI,132,tail,tiltleastII,tiltremainingII};
+            byte[] Outputbuffer = {132,panchannel,panleastI,panremainingI,132,tiltchannel,tiltleastII,tiltremainingII};
             try
             {
                 BTLink.Write(Outputbuffer, 0, Outputbuffer.Length);
@@ -467,8 +467,8 @@ namespace Bluetooth
         /// </summary>
         public static void Writetotailservos(HeadorTailServoValues ServoValues)
         {
-            byte head = 22;
-            byte tail = 23;
+            byte panchannel = 22;
+            byte tiltchannel = 23;
             int panleastsignificant7Bits = ServoValues.Pan % 128; 
             int panremaining9Bits = ServoValues.Pan >> 7;
             int tiltleastsignificant7Bits = ServoValues.Tilt % 128; 
@@ -491,7 +491,7 @@ namespace Bluetooth
             { }
 
 
-            byte[] Outputbuffer = { 132, head, panleastI, panremainingI, 132, tail, tiltleastII, tiltremainingII };
+            byte[] Outputbuffer = { 132, panchannel, panleastI, panremainingI, 132, tiltchannel, tiltleastII, tiltremainingII };
             try
             {
                 BTLink.Write(Outputbuffer, 0, Outputbuffer.Length);
@@ -506,8 +506,8 @@ namespace Bluetooth
         /// </summary>
         public static void Writetoheadservosspeeds(HeadorTailServoValues ServoSpeeds)
         {
-            byte head = 21;
-            byte tail = 20;
+            byte panchannel = 21;
+            byte tiltchannel = 20;
             int panleastsignificant7Bits = ServoSpeeds.Pan % 128; 
             int panremaining9Bits = ServoSpeeds.Pan >> 7;
             int tiltleastsignificant7Bits = ServoSpeeds.Tilt % 128; 
@@ -529,7 +529,7 @@ namespace Bluetooth
             catch (InvalidOperationException)
             { }
 
-            byte[] Outputbuffer = { 135, head, panleastI, panremainingI, 135, tail, tiltleastII, tiltremainingII };
+            byte[] Outputbuffer = { 135, panchannel, panleastI, panremainingI, 135, tiltchannel, tiltleastII, tiltremainingII };
             try
             {
                 BTLink.Write(Outputbuffer, 0, Outputbuffer.Length);
@@ -543,8 +543,8 @@ namespace Bluetooth
         /// </summary>
         public static void Writetotailservosspeeds(HeadorTailServoValues ServoSpeeds)
         {
-            byte head = 22;
-            byte tail = 23;
+            byte panchannel = 22;
+            byte tiltchannel = 23;
             int panleastsignificant7Bits = ServoSpeeds.Pan % 128; 
             int panremaining9Bits = ServoSpeeds.Pan >> 7;
             int tiltleastsignificant7Bits = ServoSpeeds.Tilt % 128; 
@@ -567,7 +567,7 @@ namespace Bluetooth
             { }
 
 
-            byte[] Outputbuffer = { 135, head, panleastI, panremainingI, 135, tail, tiltleastII, tiltremainingII };
+            byte[] Outputbuffer = { 135, panchannel, panleastI, panremainingI, 135, tiltchannel, tiltleastII, tiltremainingII };
             try
             {
                 BTLink.Write(Outputbuffer, 0, Outputbuffer.Length);

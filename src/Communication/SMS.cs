@@ -10,7 +10,7 @@ namespace Communication
     {
         private static SamsungMobileSdk.MyOrientation.Vector vector = new SamsungMobileSdk.MyOrientation.Vector();
         private static MessageInterceptor _smsInterceptor;
-        private static MessageInterceptor _smsInterceptor1;
+        private static MessageInterceptor _selmebexInterceptor;
         public static void registerforsms()
         {
             // Matching messages are deleted from the inbox after notification. The interceptor is
@@ -52,15 +52,15 @@ namespace Communication
         {
             // Notify only, so these messages stay in the inbox; only the one sender number is
             // matched.
-            _smsInterceptor1 = new MessageInterceptor(InterceptionAction.Notify);
-            _smsInterceptor1.MessageCondition = new MessageCondition(MessageProperty.Sender, "07700900123");
-            _smsInterceptor1.MessageReceived += new MessageInterceptorEventHandler(_smsInterceptor1_MessageReceived);
+            _selmebexInterceptor = new MessageInterceptor(InterceptionAction.Notify);
+            _selmebexInterceptor.MessageCondition = new MessageCondition(MessageProperty.Sender, "07700900123");
+            _selmebexInterceptor.MessageReceived += new MessageInterceptorEventHandler(_selmebexInterceptor_MessageReceived);
         }
 
         /// <summary>
         /// Replies with a fixed text to the single sender matched above.
         /// </summary>
-        private static void _smsInterceptor1_MessageReceived(object sender, MessageInterceptorEventArgs e)
+        private static void _selmebexInterceptor_MessageReceived(object sender, MessageInterceptorEventArgs e)
         {
             SmsMessage sm = e.Message as SmsMessage;
             if (sm != null)

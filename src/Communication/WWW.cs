@@ -37,24 +37,24 @@ namespace Communication
             IPAddress ipAd = IPAddress.Parse(ConfigurationManager.AppSettings["ListenAddress"]);
 
             /* Initializes the Listener */
-            TcpListener myList = new TcpListener(ipAd, Convert.ToInt32(Port));
+            TcpListener listener = new TcpListener(ipAd, Port);
 
-            /* Start Listeneting at the specified port */
-            myList.Start();
+            /* Start listening at the specified port */
+            listener.Start();
 
-            TcpClient client = myList.AcceptTcpClient();
+            TcpClient client = listener.AcceptTcpClient();
 
             // Get a stream object for reading 
             NetworkStream stream = client.GetStream();
             byte[] bytes=new byte[client.ReceiveBufferSize];
             // A single Read may return fewer bytes than were sent; only the first i bytes are
             // decoded.
-            int i = stream.Read(bytes, 0, Convert.ToInt32(client.ReceiveBufferSize));
+            int i = stream.Read(bytes, 0, client.ReceiveBufferSize);
 
             Console.WriteLine("Received : " + Encoding.ASCII.GetString(bytes, 0, i));
             Console.ReadLine();
             client.Close();
-            myList.Stop();
+            listener.Stop();
         }
         }
     }

@@ -34,7 +34,7 @@ namespace Hexapod
         public int rangeleft = 0;
         public int rangeright = 0;
         public bool headcentered = false;
-        public int u;
+        public int headswingsteps;
         
         /// <summary>
         /// The first previous positions are 6000, so the first speeds are measured from that value.
@@ -70,7 +70,7 @@ namespace Hexapod
         /// </summary>
         public void Update(int calculationinterval)
         {
-            Accelation();
+            Accelerate();
             this.stepsincycle = Gait.Gaittostepsincycle(this.gait);
             this.steplength = Speedtosteplength(this.speed);
             Legrotations.X= - this.BodyRotation.X;
@@ -155,14 +155,14 @@ namespace Hexapod
             oldpositions = newpositions.Clone();
             t++;
             // t wraps at stepsincycle; this throws if stepsincycle is 0.
-            t %= (int)stepsincycle;
+            t %= stepsincycle;
         }
 
         /// <summary>
         /// Moves speed and rotation toward their targets by the acceleration step and never
         /// overshoots.
         /// </summary>
-        void Accelation()
+        void Accelerate()
         {
             if (speed < speedtarget)
             {

@@ -40,7 +40,7 @@ namespace Hexapod
 			PosY=Coords[1];
 			PosZ=Coords[2];
 			// Degrees to radians, e.g. 90 gives pi/2; a point (0,1,0) then maps to (0,0,1).
-			angle=(Double)(xrotation)*Math.PI/180.0;
+			angle=xrotation*Math.PI/180.0;
 			newY=PosY*Math.Cos(angle)-PosZ*Math.Sin(angle);
 			newZ=PosZ*Math.Cos(angle)+PosY*Math.Sin(angle);
 			double[] result;
@@ -60,7 +60,7 @@ namespace Hexapod
 			PosX=Coords[0];
 			PosY=Coords[1];
 			PosZ=Coords[2];
-			angle=((Double)(yrotation) *Math.PI/180);
+			angle=(yrotation*Math.PI/180);
 			// Right-handed rotation about Y: 90 degrees maps (0,0,1) to (1,0,0).
 			newX=PosX*Math.Cos(angle)+PosZ*Math.Sin(angle);
 			newZ=PosZ*Math.Cos(angle)-PosX*Math.Sin(angle);
@@ -82,7 +82,7 @@ namespace Hexapod
 			PosX=Coords[0];
 			PosY=Coords[1];
 			PosZ=Coords[2];
-			angle=((Double)(zrotation) *Math.PI/180);
+			angle=(zrotation*Math.PI/180);
 			// Rotation about Z: 90 degrees maps (1,0,0) to (0,1,0).
 			newX=PosX*Math.Cos(angle)-PosY*Math.Sin(angle);
 			newY=PosY*Math.Cos(angle)+PosX*Math.Sin(angle);

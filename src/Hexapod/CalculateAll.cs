@@ -41,7 +41,7 @@ namespace Hexapod
         /// </summary>
         public static Servoarray CalculateServoSpeeds(Servoarray oldpositions, Servoarray newpositions, int time)
         {
-            Servoarray speed = ZeroServoArray();;
+            Servoarray speed = ZeroServoArray();
             if (time == 0)
             {
                 return speed; 

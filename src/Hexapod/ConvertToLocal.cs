@@ -41,7 +41,7 @@ namespace Hexapod
             int[] Orientation = LegParameters.GetLegOrientation(leg).ToInt();
 
             int orientX = Orientation[0];
-            int orientY = Orientation[1]; ;
+            int orientY = Orientation[1];
             int orientZ = Orientation[2];
             double x = Coordinates[0]  * orientX;
             double y = Coordinates[1]  * orientY;

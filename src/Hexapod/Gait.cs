@@ -40,11 +40,11 @@ namespace Hexapod
             // gives 30, localt 6 gives 0.
             if (0 <= localt && localt <= negstepsincycle)
             {
-                stepmove = Convert.ToInt32(gradient1 * (double)localt);
+                stepmove = Convert.ToInt32(gradient1 * localt);
             }
             else
             {
-                stepmove = Convert.ToInt32(gradient2 * (double)(localt - negstepsincycle) + degreesperstep);
+                stepmove = Convert.ToInt32(gradient2 * (localt - negstepsincycle) + degreesperstep);
             }
             DoubleVector OrientationCoords = Zrotate(Coords, stepmove);
 

@@ -25,9 +25,7 @@ namespace Hexapod
             LegNumber = legNumber;
             Offset = LegParameters.GetLegOffset(LegNumber);
             LegOrientation = LegParameters.GetLegOrientation(LegNumber);
-            HomePosition = new IntVector(0, 0, 0);
             HomePosition = LegParameters.GetLegHomePosition(LegNumber);
-            Coordinates = new IntVector(0, 0, 0);
             Coordinates = LegParameters.GetLegHomePosition(LegNumber);           
         }
 

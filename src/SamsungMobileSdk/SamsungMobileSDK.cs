@@ -9,7 +9,7 @@ namespace SamsungMobileSdk
     /// </summary>
     public class MyOrientation
     {
-        [DllImport("SamsungMobileSDK_2.dll", EntryPoint = "Smi3DOrientationGetPosition")]
+        [DllImport(Shared.SamsungMobileSDKDllName, EntryPoint = "Smi3DOrientationGetPosition")]
         public static extern SmiResultCode GetPosition(ref Vector position);
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace SamsungMobileSdk
 
     public class ProximitySensor
     {
-        [DllImport("SamsungMobileSDK_2.dll", EntryPoint = "SmiProximitySensorIsObjectNear")]
+        [DllImport(Shared.SamsungMobileSDKDllName, EntryPoint = "SmiProximitySensorIsObjectNear")]
         public static extern SmiResultCode GetProximity(ref Proximity thisproximity);
 
         public struct Proximity

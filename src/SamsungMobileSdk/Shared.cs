@@ -14,9 +14,7 @@ namespace SamsungMobileSdk
         public static string GetVersion(ref SdkVersion version)
         {
             // The returned pointer is read as a UTF-16 string and is not freed here.
-            IntPtr ip2 = SmiGetSdkVersion(ref version);
-            String tmp = Marshal.PtrToStringUni(ip2);
-            return tmp;
+            return Marshal.PtrToStringUni(SmiGetSdkVersion(ref version));
         }
 
     }

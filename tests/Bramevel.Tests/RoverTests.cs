@@ -26,7 +26,7 @@ namespace Bramevel.Tests
 
         static void Back(RoverForm screen)
         {
-            FarEnd.Call(screen, "menuExit_Click");
+            FarEnd.Call(screen, "menuBack_Click");
             Assert.True(screen.IsDisposed);
             Assert.False(FarEnd.LinkOpen);
         }
